@@ -1,0 +1,10 @@
+<%@ Page Title="Register" Language="C#" MasterPageFile="~/SiteMaster.Master" AutoEventWireup="true" CodeBehind="Register.aspx.cs" Inherits="OrderSystem.Account.Register" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <h2>Create a New Account</h2>
+    <asp:CreateUserWizard ID="RegisterUser" runat="server" EnableViewState="false" OnCreatedUser="RegisterUser_CreatedUser">
+        <WizardSteps>
+            <asp:CreateUserWizardStep ID="RegisterUserWizardStep" runat="server" />
+            <asp:CompleteWizardStep runat="server" />
+        </WizardSteps>
+    </asp:CreateUserWizard>
+</asp:Content>
