@@ -12,6 +12,8 @@ trap 'kill $(jobs -p) 2>/dev/null; wait; rm -rf "$run"' EXIT
 
 dotnet build src -nologo -v q
 [ -f src/App_Data/aspnetdb.sqlite ] || sqlite3 src/App_Data/aspnetdb.sqlite < src/App_Data/aspnetdb.sql
+service mariadb start > /dev/null
+mariadb -e "USE OrderDB" 2> /dev/null || mariadb < src/App_Data/OrderDB.sql
 
 sed -e "s|@RUN@|$run|g; s|@PORT@|$port|; s|@FASTCGI@|$((port + 1000))|; s|@ROOT@|$PWD/src|" host/nginx.conf > "$run/nginx.conf"
 fastcgi-mono-server4 /applications=/:"$PWD/src" /socket=tcp:127.0.0.1:$((port + 1000)) > "$run/mono.log" 2>&1 &

@@ -84,7 +84,7 @@ namespace OrderSystem.Tests
             HttpResponseMessage response = await client.SendAsync(request);
             Url = response.RequestMessage.RequestUri;
             Html = await response.Content.ReadAsStringAsync();
-            Assert.True(response.IsSuccessStatusCode, Html);
+            Assert.True(response.IsSuccessStatusCode, Regex.Match(Html, "<title>(.*?)</title>", RegexOptions.Singleline).Groups[1].Value);
             return Html;
         }
 
