@@ -9,6 +9,7 @@ port=8080
 [ "$mode" = test ] && port=8090
 run=$(mktemp -d)
 trap 'kill $(jobs -p) 2>/dev/null; wait; rm -rf "$run"' EXIT
+trap exit INT TERM
 
 dotnet build src -nologo -v q
 [ -f src/App_Data/aspnetdb.sqlite ] || sqlite3 src/App_Data/aspnetdb.sqlite < src/App_Data/aspnetdb.sql
