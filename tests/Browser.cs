@@ -67,16 +67,15 @@ namespace OrderSystem.Tests
             return m.Success ? m.Groups[1].Value : name;
         }
 
-        /// <summary>The text or value of the element with an id ending in the given one.</summary>
+        /// <summary>The text of the label, or the value of the text box, with the given id.</summary>
         public string Field(string id)
         {
-            Match m = Regex.Match(Html, "<(input|span)[^>]* id=\"(?:[^\"]*_)?" + id + "\"[^>]*>(.*?)</span>");
-            if (m.Success && m.Groups[1].Value == "span")
+            Match label = Regex.Match(Html, "<span id=\"" + id + "\">([^<]*)</span>");
+            if (label.Success)
             {
-                return WebUtility.HtmlDecode(m.Groups[2].Value);
+                return WebUtility.HtmlDecode(label.Groups[1].Value);
             }
-            m = Regex.Match(Html, "<input [^>]*id=\"(?:[^\"]*_)?" + id + "\"[^>]*>");
-            return WebUtility.HtmlDecode(Attribute(m.Value, "value") ?? "");
+            return Attribute(Regex.Match(Html, "<input [^>]*id=\"" + id + "\"[^>]*>").Value, "value") ?? "";
         }
 
         async Task<string> Send(HttpRequestMessage request)
