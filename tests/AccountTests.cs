@@ -23,10 +23,12 @@ namespace OrderSystem.Tests
             return await browser.Post(("UserName", name), ("Password", password), ("LoginButton", "Log In"));
         }
 
-        [Fact]
-        public async Task RegisterSignsInAndGoesOnToALocalReturnUrl()
+        [Theory]
+        [InlineData("/About.aspx")]
+        [InlineData("~/About.aspx")]
+        public async Task RegisterSignsInAndGoesOnToALocalReturnUrl(string returnUrl)
         {
-            var (browser, name) = await Register("/About.aspx");
+            var (browser, name) = await Register(returnUrl);
 
             Assert.Equal("/About.aspx", browser.Url.AbsolutePath);
             Assert.Contains("Welcome <span>" + name + "</span>!", browser.Html);
@@ -34,6 +36,7 @@ namespace OrderSystem.Tests
 
         [Theory]
         [InlineData("//elsewhere.example/About.aspx")]
+        [InlineData("/\\elsewhere.example/About.aspx")]
         [InlineData("http://elsewhere.example/About.aspx")]
         public async Task RegisterWithAReturnUrlToAnotherHostLandsOnTheSiteRoot(string returnUrl)
         {

@@ -110,12 +110,14 @@ namespace OrderSystem.Tests
             Assert.DoesNotContain(Options(browser), o => o.Text == "Delete" + page + Tag + ", Dan");
         }
 
-        [Fact]
-        public async Task DeleteWithCreateNewUserChosenChangesNothing()
+        [Theory]
+        [InlineData("Users.aspx")]
+        [InlineData("UsersSP.aspx")]
+        public async Task DeleteWithCreateNewUserChosenChangesNothing(string page)
         {
-            await Create("Users.aspx", "Nina", "Nothing" + Tag);
+            await Create(page, "Nina", "Nothing" + page + Tag);
             var browser = new Browser();
-            await browser.Get("Users.aspx");
+            await browser.Get(page);
             var before = Options(browser);
 
             await browser.Post(("txtFirstName", "Nina"), ("btnDelete", "Delete"));
