@@ -73,16 +73,18 @@ namespace MariaDbEntity
                     return "SELECT * FROM " + From(expression);
                 case DbExpressionKind.Project:
                     var project = (DbProjectExpression)expression;
-                    string columns = Columns((DbNewInstanceExpression)project.Projection);
-                    string alias = Quote(project.Input.VariableName);
-                    if (project.Input.Expression.ExpressionKind == DbExpressionKind.Sort)
+                    DbExpression source = project.Input.Expression;
+                    string order = "";
+                    if (source.ExpressionKind == DbExpressionKind.Sort)
                     {
                         // MariaDB drops an ORDER BY inside a derived table, so the sort goes on this SELECT.
-                        var sort = (DbSortExpression)project.Input.Expression;
+                        var sort = (DbSortExpression)source;
                         aliases[sort.Input.VariableName] = project.Input.VariableName;
-                        return "SELECT " + columns + " FROM " + From(sort.Input.Expression) + " AS " + alias + OrderBy(sort);
+                        source = sort.Input.Expression;
+                        order = OrderBy(sort);
                     }
-                    return "SELECT " + columns + " FROM " + From(project.Input.Expression) + " AS " + alias;
+                    return "SELECT " + Columns((DbNewInstanceExpression)project.Projection) + " FROM " + From(source)
+                        + " AS " + Quote(project.Input.VariableName) + order;
                 case DbExpressionKind.Filter:
                     var filter = (DbFilterExpression)expression;
                     return "SELECT * FROM " + From(filter.Input.Expression) + " AS " + Quote(filter.Input.VariableName) + " WHERE " + Sql(filter.Predicate);
