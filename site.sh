@@ -7,6 +7,7 @@ cd "$(dirname "$0")"
 mode=${1:-start}
 port=8080
 [ "$mode" = test ] && port=8090
+fastcgi=$((port + 1000))
 run=$(mktemp -d)
 trap 'kill $(jobs -p) 2>/dev/null; wait; rm -rf "$run"' EXIT
 trap exit INT TERM
@@ -16,8 +17,8 @@ dotnet build src -nologo -v q
 service mariadb start > /dev/null
 mariadb -e "USE OrderDB" 2> /dev/null || mariadb < src/App_Data/OrderDB.sql
 
-sed -e "s|@RUN@|$run|g; s|@PORT@|$port|; s|@FASTCGI@|$((port + 1000))|; s|@ROOT@|$PWD/src|" host/nginx.conf > "$run/nginx.conf"
-fastcgi-mono-server4 /applications=/:"$PWD/src" /socket=tcp:127.0.0.1:$((port + 1000)) > "$run/mono.log" 2>&1 &
+sed -e "s|@RUN@|$run|g; s|@PORT@|$port|; s|@FASTCGI@|$fastcgi|; s|@ROOT@|$PWD/src|" host/nginx.conf > "$run/nginx.conf"
+fastcgi-mono-server4 /applications=/:"$PWD/src" /socket=tcp:127.0.0.1:$fastcgi > "$run/mono.log" 2>&1 &
 nginx -c "$run/nginx.conf" &
 echo "Serving http://127.0.0.1:$port/"
 if [ "$mode" = test ]; then
