@@ -58,10 +58,11 @@ namespace OrderSystem
                 else
                 {
                     user.Id = Convert.ToInt32(ddlUsers.SelectedValue);
-                    // The insert time is read back from the label shown on the page, so editing
-                    // keeps the original creation time only if that label still holds a parseable
-                    // date.
-                    user.AuditFields.InsertDate = Convert.ToDateTime(lblInserted.Text);
+                    // The insert time is read back from the stored row, so editing keeps the
+                    // original creation time whatever the page shows.
+                    user.AuditFields.InsertDate = (from u in entity.UserAccounts
+                                                   where u.Id == user.Id
+                                                   select u.AuditFields.InsertDate).First();
                     entity.UserAccounts.Attach(user);
                     // Marking the attached stub Modified writes every mapped column, so all fields
                     // must be set before this call or they overwrite stored values with defaults.

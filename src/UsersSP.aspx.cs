@@ -61,14 +61,13 @@ namespace OrderSystem
                     newUserAccount.Id = Convert.ToInt32(ddlUsers.SelectedValue);
 
                     //Preserve original insert date
-                    newUserAccount.AuditFields.InsertDate = Convert.ToDateTime(lblInserted.Text);
+                    newUserAccount.AuditFields.InsertDate = dc.UserAccounts_SelectById(newUserAccount.Id)
+                        .First().AuditFields_InsertDate;
 
                     //Attach existing user account to container, then mark it for updating
                     dc.UserAccounts.Attach(newUserAccount);
                     // Every column is marked modified, so the row is overwritten with the names
-                    // from the text boxes and the insert date read back from lblInserted; if that
-                    // label is empty or not a date, Convert.ToDateTime fails before anything is
-                    // saved.
+                    // from the text boxes and the insert date read back from the stored row.
                     dc.ObjectStateManager.ChangeObjectState(newUserAccount, System.Data.EntityState.Modified);
                 }
 
