@@ -93,15 +93,15 @@ namespace OrderSystem
                 using (OrderDBContainer entity = new OrderDBContainer())
                 {
                     int userAccountId = Convert.ToInt32(ddlUsers.SelectedValue);
-                    List<UserAccount> l = (from u in entity.UserAccounts
-                                           where u.Id == userAccountId
-                                           select u).ToList();
+                    List<UserAccount> users = (from u in entity.UserAccounts
+                                               where u.Id == userAccountId
+                                               select u).ToList();
 
                     // An id from the list may no longer exist if another user deleted it; the form
                     // is then cleared instead of failing.
-                    if (l.Count() > 0)
+                    if (users.Count() > 0)
                     {
-                        UserAccount user = l[0];
+                        UserAccount user = users[0];
                         txtFirstName.Text = user.FirstName;
                         txtLastName.Text = user.LastName;
                         lblInserted.Text = user.AuditFields.InsertDate.ToString();
