@@ -105,8 +105,7 @@ namespace OrderSystem
 
                     int selectedID = Convert.ToInt32(ddlUsers.SelectedValue);
 
-                    var userAccounts = dc.UserAccounts_SelectById(selectedID)
-                        .Select(u => u);
+                    var userAccounts = dc.UserAccounts_SelectById(selectedID);
 
                     // Fields are cleared first so they stay empty if no row matches the selected
                     // Id; if several rows came back, the last one would win.
